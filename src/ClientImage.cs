@@ -1,0 +1,24 @@
+namespace JALDANIA.Mobile.Core
+{
+	public class ClientImage : IClientEntity
+	{
+		public byte[] image { get; set;}
+		public string name { get; set;}
+
+		public ClientImage ()
+		{
+		}
+
+		/// <summary>
+		/// Keeps the caller's array reference, so later changes to it show here.
+		/// </summary>
+		public ClientImage (byte[] image, string name)
+		{
+			this.image = image;
+			this.name = name;
+		}
+
+		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		public int ID {get;set;}
+	}
+}

@@ -1,0 +1,10 @@
+namespace JALDANIA.Mobile.Core
+{
+    /// <summary>
+    /// Contract for entities identified by a settable integer ID.
+    /// </summary>
+    public interface IClientEntity
+    {
+        int ID { get; set; }
+    }
+}
