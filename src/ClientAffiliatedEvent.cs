@@ -52,7 +52,7 @@ namespace JALDANIA.Mobile.Core
 			EventWebSite = evt.EventWebSite;
 		}
 
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 	}
 }

@@ -29,7 +29,7 @@ namespace JALDANIA.Mobile.Core
 			Y = coordinate.Y;
 		}
 
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 	}
 }

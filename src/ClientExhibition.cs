@@ -19,7 +19,7 @@ namespace JALDANIA.Mobile.Core
 			LocationId = ex.LocationId;
 		}
 
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 	}
 }

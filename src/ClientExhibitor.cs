@@ -21,7 +21,7 @@ namespace JALDANIA.Mobile.Core
 			Website = ex.Website;
 		}
 
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 	}
 }

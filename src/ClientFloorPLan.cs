@@ -18,7 +18,7 @@ namespace JALDANIA.Mobile.Core
 			Name = plan.Name;
 		}
 
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 	}
 }

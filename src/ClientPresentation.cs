@@ -1,7 +1,7 @@
 using System;
 
 using JALDANIA.Mobile.Data.Domain;
-using JALDANIA.Mobile.Core.DataLayer.SQLite;
+using SQLite;
 
 namespace JALDANIA.Mobile.Core
 {

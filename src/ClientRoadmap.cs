@@ -17,7 +17,7 @@ namespace JALDANIA.Mobile.Core
 		/// <summary>
 		/// Local SQLite row key assigned on insert, separate from RoadmapId.
 		/// </summary>
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 	}
 }

@@ -17,7 +17,7 @@ namespace JALDANIA.Mobile.Core
 			SessionId = rs.SessionId;
 		}
 
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 	}
 }

@@ -1,4 +1,4 @@
-using JALDANIA.Mobile.Core.DataLayer.SQLite;
+using SQLite;
 using JALDANIA.Mobile.Data;
 using JALDANIA.Mobile.Data.Domain;
 using System;

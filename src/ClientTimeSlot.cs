@@ -20,7 +20,7 @@ namespace JALDANIA.Mobile.Core
 			SubLabel = timeSlot.SubLabel;
 		}
 
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 	}
 }

@@ -5,7 +5,7 @@ namespace JALDANIA.Mobile.Core
 		/// <summary>
 		/// Only ID is a key, so two rows may share a PropertyKey.
 		/// </summary>
-		[DataLayer.SQLite.PrimaryKey,DataLayer.SQLite.AutoIncrement]
+		[SQLite.PrimaryKey,SQLite.AutoIncrement]
 		public int ID {get;set;}
 		public PropertyKey PropertyKey {get;set;}
 		public string PropertyValue {get;set;}
