@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace JALDANIA.Mobile.Data.Domain.Collection
+{
+    public class RoadmapSessionCollection : List<RoadmapSession>
+    {
+    }
+}
