@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using JALDANIA.Mobile.Core.DataAccessLayer.Interfaces;
 using JALDANIA.Mobile.Data.Domain;
 using JALDANIA.Mobile.Data.Domain.Collection;
 
