@@ -851,9 +851,7 @@ namespace JALDANIA.Mobile.Core
               lock(locker){
               try
               {
-                  // Only the day of the month is stored, so a value written on the 5th of one
-                  // month also matches the 5th of the next month. On such a day no update is
-                  // reported as needed.
+                  // The day of year of the last update is stored; any other day needs an update.
                   DataStatusProperty property = dtMgr.getPropertyByKey(PropertyKey.LAST_UPDATE_DAY);
                   if (property == null || property.PropertyValue == null)
                   {
@@ -866,7 +864,7 @@ namespace JALDANIA.Mobile.Core
                       // and counts as stale. The data is then refreshed rather than trusted.
                       if (Int32.TryParse(property.PropertyValue, out lastDayUpdate))
                       {   
-                        if ( lastDayUpdate == DateTime.Today.Day){
+                        if ( lastDayUpdate == DateTime.Today.DayOfYear){
                             return false;
                         }
                         else {
@@ -926,13 +924,13 @@ namespace JALDANIA.Mobile.Core
                   {
                       // The first run has no row to update, so a new one is inserted. Later runs
                       // take the else branch and overwrite the same key.
-                      dtMgr.SaveProperty(new DataStatusProperty(PropertyKey.LAST_UPDATE_DAY, DateTime.Today.Day.ToString()));
+                      dtMgr.SaveProperty(new DataStatusProperty(PropertyKey.LAST_UPDATE_DAY, DateTime.Today.DayOfYear.ToString()));
                   }
                   else
                   {
-                      // Stores only today's day of the month, for example "5". This is the value
-                      // NeedToBeUpdated compares with DateTime.Today.Day.
-                      property.PropertyValue = DateTime.Today.Day.ToString();
+                      // Stores today's day of year, for example "318". This is the value
+                      // NeedToBeUpdated compares with DateTime.Today.DayOfYear.
+                      property.PropertyValue = DateTime.Today.DayOfYear.ToString();
                       dtMgr.UpdateProperty(property);
                   }
               }
