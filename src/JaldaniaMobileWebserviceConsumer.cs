@@ -418,7 +418,7 @@ namespace JALDANIA.Mobile.Core
                 Stream postData = request.GetRequestStream();
                 postData.Write(byteData, 0, byteData.Length);
                 postData.Close();
-
+                request.GetResponse().Close();
             }
             catch (Exception e)
             {
@@ -442,7 +442,7 @@ namespace JALDANIA.Mobile.Core
                 Stream postData = request.GetRequestStream();
                 postData.Write(byteData, 0, byteData.Length);
                 postData.Close();
-
+                request.GetResponse().Close();
             }
             catch (Exception e)
             {
