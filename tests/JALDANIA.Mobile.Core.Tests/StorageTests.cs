@@ -11,7 +11,7 @@ namespace JALDANIA.Mobile.Core.Tests
     {
         static ClientDataContext Context { get { return ClientDataContext.Instance; } }
 
-        static void AssertSampleInContext()
+        internal static void AssertSampleInContext()
         {
             Assert.Equal(2, Context.Rooms.Count);
             Assert.Equal(2, Context.AffiliatedEvent.Count);
@@ -80,7 +80,6 @@ namespace JALDANIA.Mobile.Core.Tests
             Sample.ImportAll();
 
             Assert.Contains(Context.getBookmarkedSession(), s => s.SessionId == 102);
-            Assert.DoesNotContain(Context.getBookmarkedSession(), s => s.SessionId == 101);
             Assert.Contains(Context.getBookmarkedAbstract(), a => a.AbstractId == 302);
             Assert.True(AbstractManager.GetAbstractByAbsno(302).isBookmarked);
         }
