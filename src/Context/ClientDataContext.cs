@@ -291,9 +291,9 @@ namespace JALDANIA.Mobile.Core.Context
                 // Matching ignores case through ToLower; a null field throws, and the catch then
                 // returns only what ret held at that point.
                 ret = (from p in this.Sessions where (p.Description.ToLower().Contains(search.ToLower()) || p.Title.ToLower().Contains(search.ToLower()) || p.Number.ToLower().Contains(search.ToLower())) select p).ToList();
-                // First name must contain the search, but for last name the search must contain
-                // the name: "anna smith" matches LastName "Smith".
-                var peoples = (from p in this.People where (p.FirstName.ToLower().Contains(search.ToLower()) || search.ToLower().Contains(p.LastName.ToLower())) select p).ToList();
+                // A first or last name containing the search matches, and so does a search
+                // containing a whole last name: "anna smith" matches LastName "Smith".
+                var peoples = (from p in this.People where (p.FirstName.ToLower().Contains(search.ToLower()) || p.LastName.ToLower().Contains(search.ToLower()) || (p.LastName != "" && search.ToLower().Contains(p.LastName.ToLower()))) select p).ToList();
                 // Only chair links are followed here, and a session found both by text and by
                 // person appears twice.
                 ret.AddRange(this.getSessionByPeople(peoples));
@@ -349,7 +349,7 @@ namespace JALDANIA.Mobile.Core.Context
 
             try
             {
-                return (from p in this.People where (p.FirstName.ToLower().Contains(search.ToLower()) || search.ToLower().Contains(p.LastName.ToLower())) select p).ToList();
+                return (from p in this.People where (p.FirstName.ToLower().Contains(search.ToLower()) || p.LastName.ToLower().Contains(search.ToLower()) || (p.LastName != "" && search.ToLower().Contains(p.LastName.ToLower()))) select p).ToList();
             }
             catch (System.Exception)
             {
