@@ -384,9 +384,10 @@ namespace JALDANIA.Mobile.Core
                 request.ContentType = "application/xml";
                 request.ContentLength = byteData.Length;
 
-                Stream postData = request.GetRequestStream();
-                postData.Write(byteData, 0, byteData.Length);
-                postData.Close();
+                using (Stream postData = request.GetRequestStream())
+                {
+                    postData.Write(byteData, 0, byteData.Length);
+                }
                 using (response = request.GetResponse() as HttpWebResponse)
                 {
 
@@ -415,9 +416,10 @@ namespace JALDANIA.Mobile.Core
                 request.ContentType = "application/xml";
                 request.ContentLength = byteData.Length;
 
-                Stream postData = request.GetRequestStream();
-                postData.Write(byteData, 0, byteData.Length);
-                postData.Close();
+                using (Stream postData = request.GetRequestStream())
+                {
+                    postData.Write(byteData, 0, byteData.Length);
+                }
                 request.GetResponse().Close();
             }
             catch (Exception e)
@@ -439,9 +441,10 @@ namespace JALDANIA.Mobile.Core
                 request.ContentType = "application/xml";
                 request.ContentLength = byteData.Length;
 
-                Stream postData = request.GetRequestStream();
-                postData.Write(byteData, 0, byteData.Length);
-                postData.Close();
+                using (Stream postData = request.GetRequestStream())
+                {
+                    postData.Write(byteData, 0, byteData.Length);
+                }
                 request.GetResponse().Close();
             }
             catch (Exception e)

@@ -818,14 +818,17 @@ namespace JALDANIA.Mobile.Core
               {
                   Uri url = new Uri("http://www.conference.example/WebContent/Image/floor_plan.jpg");
                   System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
-                  // The response and its stream are never disposed. Any network or HTTP failure,
-                  // even a partial one, goes to the catch below.
+                  // The response and its stream are closed once the copy ends or fails. Any network
+                  // or HTTP failure, even a partial one, goes to the catch below.
                   System.Net.HttpWebResponse httpWebResponse = (System.Net.HttpWebResponse)httpWebRequest.GetResponse();
                   Stream responseStream = httpWebResponse.GetResponseStream();
                   MemoryStream memoryStream = new MemoryStream();
                   // The whole image is read into memory before the old one is deleted. A failed
                   // download therefore leaves the stored image in place.
-                  responseStream.CopyTo(memoryStream);
+                  using (httpWebResponse)
+                  {
+                      responseStream.CopyTo(memoryStream);
+                  }
                   byte[] mybytearray = memoryStream.ToArray();
                   
                   // Only one image is kept, because the old one is deleted before the new one is
