@@ -17,15 +17,17 @@ namespace JALDANIA.Mobile.Core
 
         public SessionCollection consumeSession()
         {
-            HttpWebRequest request = null;
-            HttpWebResponse response = null;
-            SessionCollection lsession = null;
+            try
+            {
+                HttpWebRequest request = null;
+                HttpWebResponse response = null;
+                SessionCollection lsession = null;
 
-            request = WebRequest.Create("http://api.conference.example/JaldaniaMobile/JaldaniaMobile.svc/sessions") as HttpWebRequest;
-            request.Method = "GET";
+                request = WebRequest.Create("http://api.conference.example/JaldaniaMobile/JaldaniaMobile.svc/sessions") as HttpWebRequest;
+                request.Method = "GET";
 
-            WebClient client = new WebClient();
-          
+                WebClient client = new WebClient();
+
                 using (response = request.GetResponse() as HttpWebResponse)
                 {
 
@@ -33,7 +35,12 @@ namespace JALDANIA.Mobile.Core
                     lsession= (SessionCollection)obj.ReadObject(response.GetResponseStream());
 
                 }
-            return lsession;
+                return lsession;
+            }
+            catch (Exception e)
+            {
+                throw new WebServiceNotWorkingException("webservice not working", e);
+            }
         }
         public RoomCollection consumeRooms()
         {

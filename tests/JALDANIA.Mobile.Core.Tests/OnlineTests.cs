@@ -83,6 +83,7 @@ namespace JALDANIA.Mobile.Core.Tests
             try
             {
                 new UpdateControler().UpdateRoom();
+                new UpdateControler().UpdateSession();
             }
             finally
             {
@@ -90,8 +91,10 @@ namespace JALDANIA.Mobile.Core.Tests
             }
 
             Assert.Empty(context.Rooms);
+            Assert.Empty(context.Sessions);
             LoaderControler.LoadRoom();
             Assert.Equal(2, context.Rooms.Count);
+            Assert.Equal(3, SessionManager.GetSessions().Count);
         }
 
         [Fact]
