@@ -23,8 +23,6 @@ namespace JALDANIA.Mobile.Core
 			// then throw.
 			httpReq = WebRequest.Create("http://webservices.events.example/JaldaniaMobile/JaldaniaMobile.svc/iosclients") as HttpWebRequest;
 			httpReq.Method = "GET";
-			// This WebClient is created but never used or disposed.
-			WebClient client = new WebClient();
 	
             // The using block disposes the response and its stream after deserializing; network
             // errors raise WebException to the caller.

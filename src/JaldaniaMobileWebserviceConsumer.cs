@@ -25,9 +25,6 @@ namespace JALDANIA.Mobile.Core
 
                 request = WebRequest.Create("http://api.conference.example/JaldaniaMobile/JaldaniaMobile.svc/sessions") as HttpWebRequest;
                 request.Method = "GET";
-
-                WebClient client = new WebClient();
-
                 using (response = request.GetResponse() as HttpWebResponse)
                 {
 
