@@ -10,16 +10,14 @@ namespace JALDANIA.Mobile.Core
 
         public static IList<ClientExhibitor> GetExhibitors()
         {
-			// A null or non-matching result from the "as" cast makes the List constructor throw
-			// ArgumentNullException.
-			return new List<ClientExhibitor>(dtMgr.GetAllExhibitor() as IEnumerable<ClientExhibitor>) ;
+			// A null list makes the List constructor throw ArgumentNullException.
+			return new List<ClientExhibitor>(dtMgr.GetAllExhibitor()) ;
 		}
 		
 		public static ClientExhibitor GetExhibitor(int id)
 		{	
-			// A direct cast, so a result of another type throws InvalidCastException, while a null
-			// result passes through as null.
-			return (ClientExhibitor) dtMgr.getExhibitor(id);
+			// An unknown id gives null.
+			return dtMgr.getExhibitor(id);
 		}
 		
 		public static void DeleteExhibitors()

@@ -52,9 +52,9 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    // A null from the "as" cast makes the List constructor throw, which the catch
-                    // turns into UncompleteLoadException.
-                    ClientDataContext.Instance.Rooms = new List<ClientRoom>(dtMgr.GetAllRooms() as IEnumerable<ClientRoom>);
+                    // A null list makes the List constructor throw, which the catch turns into
+                    // UncompleteLoadException.
+                    ClientDataContext.Instance.Rooms = new List<ClientRoom>(dtMgr.GetAllRooms());
                 }
                 catch (Exception e)
                 {
@@ -73,7 +73,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.Sessions = new List<ClientSession>(dtMgr.GetAllSessions() as IEnumerable<ClientSession>);
+                    ClientDataContext.Instance.Sessions = new List<ClientSession>(dtMgr.GetAllSessions());
                 }
                 catch (Exception e)
                 {
@@ -88,7 +88,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.SessionsTypes = new List<ClientSessionType>(dtMgr.GetAllSessionType() as IEnumerable<ClientSessionType>);
+                    ClientDataContext.Instance.SessionsTypes = new List<ClientSessionType>(dtMgr.GetAllSessionType());
                 }
                 catch (Exception e)
                 {
@@ -103,7 +103,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.Presentations = new List<ClientPresentation>(dtMgr.GetAllPresentation() as IEnumerable<ClientPresentation>);
+                    ClientDataContext.Instance.Presentations = new List<ClientPresentation>(dtMgr.GetAllPresentation());
                 }
                 catch (Exception e)
                 {
@@ -119,7 +119,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.Abstracts = new List<ClientAbstract>(dtMgr.GetAllAbstracts() as IEnumerable<ClientAbstract>);
+                    ClientDataContext.Instance.Abstracts = new List<ClientAbstract>(dtMgr.GetAllAbstracts());
                 }
                 catch (Exception e)
                 {
@@ -137,7 +137,7 @@ namespace JALDANIA.Mobile.Core
                 {
                     // The same table is also read by PeopleManager, which builds its own list
                     // without taking this lock.
-                    ClientDataContext.Instance.People = new List<ClientPeople>(dtMgr.GetAllPeople() as IEnumerable<ClientPeople>);
+                    ClientDataContext.Instance.People = new List<ClientPeople>(dtMgr.GetAllPeople());
                 }
                 catch (Exception e)
                 {
@@ -154,7 +154,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.LinkedPeople = new List<ClientLinkedPeople>(dtMgr.GetAllLinkedPeople() as IEnumerable<ClientLinkedPeople>);
+                    ClientDataContext.Instance.LinkedPeople = new List<ClientLinkedPeople>(dtMgr.GetAllLinkedPeople());
                 }
                 catch (Exception e)
                 {
@@ -171,7 +171,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                   ClientDataContext.Instance.Exhibitors = new List<ClientExhibitor>(dtMgr.GetAllExhibitor() as IEnumerable<ClientExhibitor>);
+                   ClientDataContext.Instance.Exhibitors = new List<ClientExhibitor>(dtMgr.GetAllExhibitor());
                 }
                 catch (Exception e)
                 {
@@ -186,7 +186,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                   ClientDataContext.Instance.Exhibitions = new List<ClientExhibition>(dtMgr.GetAllExhibition() as IEnumerable<ClientExhibition>);
+                   ClientDataContext.Instance.Exhibitions = new List<ClientExhibition>(dtMgr.GetAllExhibition());
                 }
                 catch (Exception e)
                 {
@@ -201,7 +201,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.Roadmap = new List<ClientRoadmap>(dtMgr.GetAllRoadmap() as IEnumerable<ClientRoadmap>);
+                    ClientDataContext.Instance.Roadmap = new List<ClientRoadmap>(dtMgr.GetAllRoadmap());
                 }
                 catch (Exception e)
                 {
@@ -216,7 +216,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.RoadmapSession = new List<ClientRoadmapSession>(dtMgr.GetAllRoadmapSession() as IEnumerable<ClientRoadmapSession>);
+                    ClientDataContext.Instance.RoadmapSession = new List<ClientRoadmapSession>(dtMgr.GetAllRoadmapSession());
                 }
                 catch (Exception e)
                 {
@@ -233,7 +233,7 @@ namespace JALDANIA.Mobile.Core
                 {
                     // The source method is GetAllEvents, while the context property is
                     // AffiliatedEvent.
-                    ClientDataContext.Instance.AffiliatedEvent = new List<ClientAffiliatedEvent>(dtMgr.GetAllEvents() as IEnumerable<ClientAffiliatedEvent>);
+                    ClientDataContext.Instance.AffiliatedEvent = new List<ClientAffiliatedEvent>(dtMgr.GetAllEvents());
                 }
                 catch (Exception e)
                 {
@@ -248,7 +248,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.TimeSlots = new List<ClientTimeSlot>(dtMgr.GetAllTimeSlots() as IEnumerable<ClientTimeSlot>);
+                    ClientDataContext.Instance.TimeSlots = new List<ClientTimeSlot>(dtMgr.GetAllTimeSlots());
                 }
                 catch (Exception e)
                 {
@@ -263,7 +263,7 @@ namespace JALDANIA.Mobile.Core
             {
                 try
                 {
-                    ClientDataContext.Instance.Coordinates = new List<ClientCoordinate>(dtMgr.GetAllCoordinate() as IEnumerable<ClientCoordinate>);
+                    ClientDataContext.Instance.Coordinates = new List<ClientCoordinate>(dtMgr.GetAllCoordinate());
                 }
                 catch (Exception e)
                 {
@@ -280,7 +280,7 @@ namespace JALDANIA.Mobile.Core
                 {
                     // The element type is spelled ClientFloorPLan with a capital L and must match
                     // that exact name.
-                    ClientDataContext.Instance.FloorPlans = new List<ClientFloorPLan>(dtMgr.GetAllFloorPlan() as IEnumerable<ClientFloorPLan>);
+                    ClientDataContext.Instance.FloorPlans = new List<ClientFloorPLan>(dtMgr.GetAllFloorPlan());
                 }
                 catch (Exception e)
                 {

@@ -10,14 +10,13 @@ namespace JALDANIA.Mobile.Core
 
         public static IList<ClientPeople> GetPeoples()
         {
-			// The "as" cast yields null when the result is not an IEnumerable of ClientPeople, and
-			// the List constructor then throws ArgumentNullException.
-			return new List<ClientPeople>(dtMgr.GetAllPeople() as IEnumerable<ClientPeople>) ;
+			// A null list makes the List constructor throw ArgumentNullException.
+			return new List<ClientPeople>(dtMgr.GetAllPeople()) ;
 		}
 		
 		public static IList<ClientLinkedPeople> GetLinkedPeoples()
 		{
-			return new List<ClientLinkedPeople>(dtMgr.GetAllLinkedPeople() as IEnumerable<ClientLinkedPeople>) ;
+			return new List<ClientLinkedPeople>(dtMgr.GetAllLinkedPeople()) ;
 		}
 	}
 }

@@ -18,14 +18,13 @@ namespace JALDANIA.Mobile.Core
 		
 		public static IList<ClientRoadmap> GetRoadmaps()
 		{
-			// A null or non-matching result from the cast makes the List constructor throw
-			// ArgumentNullException.
-			return new List<ClientRoadmap>(dtMgr.GetAllRoadmap() as IEnumerable<ClientRoadmap>) ;
+			// A null list makes the List constructor throw ArgumentNullException.
+			return new List<ClientRoadmap>(dtMgr.GetAllRoadmap()) ;
 		}
 		
 		public static IList<ClientRoadmapSession> GetRoadmapSession()
 		{
-			return new List<ClientRoadmapSession>(dtMgr.GetAllRoadmapSession() as IEnumerable<ClientRoadmapSession>) ;
+			return new List<ClientRoadmapSession>(dtMgr.GetAllRoadmapSession()) ;
 		}
     }
 }
