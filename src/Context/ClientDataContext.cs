@@ -46,11 +46,11 @@ namespace JALDANIA.Mobile.Core.Context
 
         private ClientDataContext()
         {
-            this.CurrentSelectSessionDateDay = 30;
-            this.FirstDay = 30;
+            this.CurrentSelectSessionDateDay = Constants.FirstDay;
+            this.FirstDay = Constants.FirstDay;
             // LastDay starts below FirstDay, so code using these must not assume FirstDay <=
             // LastDay.
-            this.LastDay = 3;
+            this.LastDay = Constants.LastDay;
             this.CurrentSearch = "";
             this.SessionCriteria = SessionBreakdownCriteria.SessionType;
             this.AbstractCriteria = AbstractBreakdownCriteria.Track;
