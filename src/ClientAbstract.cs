@@ -67,13 +67,9 @@ namespace JALDANIA.Mobile.Core
         /// <returns></returns>
         public String getFullCategoryName()
         {
-            String cat;
-
             // Prefix "A" and CategoryName "Genetics" give "A - Genetics". A null part becomes
             // empty, giving " - Genetics".
-            cat = Prefix + " - " + CategoryName;
-
-            return cat;
+            return Prefix + " - " + CategoryName;
         }
     }
 }

@@ -747,12 +747,11 @@ namespace JALDANIA.Mobile.Core
                   IList<ClientSession> webBookmarkedSession = JALDANIA.Mobile.Core.Context.ClientDataContext.Instance.getWebBookmarkedSession();
                   foreach (ClientSession session in webBookmarkedSession)
                   {
-                      ClientSession obj = session;
-                      obj.isWebBookmarked = false;
+                      session.isWebBookmarked = false;
                       // A session that had a web bookmark also loses its local bookmark. It is
                       // marked again below only if the service still lists it.
-                      obj.isBookmarked = false;
-                      dtMgr.UpdateSession(obj);
+                      session.isBookmarked = false;
+                      dtMgr.UpdateSession(session);
                   }
 
                   foreach (int sessionId in newSession)
@@ -829,13 +828,12 @@ namespace JALDANIA.Mobile.Core
                   {
                       responseStream.CopyTo(memoryStream);
                   }
-                  byte[] mybytearray = memoryStream.ToArray();
                   
                   // Only one image is kept, because the old one is deleted before the new one is
                   // saved. The context is then reloaded from storage rather than from the
                   // downloaded bytes.
                   dtMgr.DeleteImage();
-                  dtMgr.SaveImage(new ClientImage(mybytearray, "test"));
+                  dtMgr.SaveImage(new ClientImage(memoryStream.ToArray(), "test"));
                   Context.ClientDataContext.Instance.Images = new List<ClientImage>(dtMgr.GetAllImage());
               }
               catch (Exception)
